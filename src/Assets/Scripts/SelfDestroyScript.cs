@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SelfDestroyScript : MonoBehaviour
+{
+    private void Start()
+    {
+        Destroy(gameObject, 3);
+    }
+}
