@@ -42,7 +42,6 @@ public class RestartOrMenu : MonoBehaviour {
 			//-------------------
 			//   blitz mode
 			//--------------------
-			BlitzSlider = GameObject.Find ("BlitzModeSlider").GetComponent<Slider> ();
 			if (Globals.instanace.TournamentComplete==1) {
 				BlitzSlider.gameObject.SetActive(true);
 				if (i<1)

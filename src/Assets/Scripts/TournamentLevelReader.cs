@@ -23,6 +23,6 @@ public static class TournamentLevelReader {
 				return null;
 			}
 		}
-		return null;
+		return new PlayerData ();
 	}
 }

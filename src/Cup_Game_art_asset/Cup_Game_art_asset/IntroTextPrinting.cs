@@ -16,6 +16,19 @@ public class IntroTextPrinting : MonoBehaviour
 
 	public float delay = 0.08f;
 	string CurrentText = string.Empty;
+	public Text IntroText;
+	string[] IntroTexts = {
+		"Welcome! Move up and down between the four lanes with the Up and Down keys, or touch a lane's button.",
+		"Fire with the Right key or the fire button. Only one of your bullets flies at a time.",
+		"Numbers fall down the middle. Shoot them as they pass your lane.",
+		"Each lane has its operation: the bottom lane divides, the next multiplies, then adds, and the top lane subtracts.",
+		"Here is your score. Hit numbers in different lanes and watch it change by each lane's operation.",
+		"In a game, the first player to reach the target score wins.",
+		"When the timer runs out, the player whose score is closer to the target wins.",
+		"A bullet that reaches the other player freezes them for ten seconds.",
+		"Power-ups bring more bullets, reset the other player's score, change the target or switch the game mode.",
+		"You are ready to play. Good luck!"
+	};
 
 
 	// Use this for initialization
@@ -46,6 +59,7 @@ public class IntroTextPrinting : MonoBehaviour
 			Globals.instanace.GameTransformMix = false;
 
 			StartCoroutine(ShowText());
+			StartCoroutine(PrintText());
 
 
 			StartUp = 1;
@@ -232,6 +246,33 @@ public class IntroTextPrinting : MonoBehaviour
 
 		yield break;
 
+	}
+
+	// Types each text asked for, one character every delay; a new request ends the one being typed.
+	IEnumerator PrintText()
+	{
+		foreach (string text in IntroTexts)
+		{
+			while (Globals.instanace.IntroOnBoardNextString != true)
+			{
+				yield return null;
+			}
+			Globals.instanace.IntroOnBoardNextString = false;
+			Globals.instanace.IntroOnBoardStringComplete = false;
+			Globals.instanace.IntroOnBoardStringComplete2 = false;
+			CurrentText = string.Empty;
+			while (CurrentText.Length < text.Length && Globals.instanace.IntroOnBoardNextString != true)
+			{
+				CurrentText = text.Substring(0, CurrentText.Length + 1);
+				IntroText.text = CurrentText;
+				yield return new WaitForSeconds(delay);
+			}
+			if (Globals.instanace.IntroOnBoardNextString != true)
+			{
+				Globals.instanace.IntroOnBoardStringComplete = true;
+				Globals.instanace.IntroOnBoardStringComplete2 = true;
+			}
+		}
 	}
 
 	public void Skip()
