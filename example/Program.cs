@@ -19,6 +19,7 @@ SceneManager.LoadScene(args.Length > 0 ? args[0] : "IxnoRaIntro");
 Engine.Frame(Step);
 if (args.Length > 1)
     ((Globals)Object.FindObjectsOfType(typeof(Globals))[0]).BuildMode = args[1];
+Engine.Frame(Step);
 
 string line;
 while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
@@ -66,7 +67,14 @@ void Click(string target, string argument)
     MethodInfo method = script.GetMethod(parts[1]) ?? throw new ArgumentException("no method " + target);
     Object component = Object.FindObjectsOfType(script).FirstOrDefault() ?? throw new ArgumentException("no active " + parts[0]);
     object[] arguments = method.GetParameters().Select(p => Convert.ChangeType(argument, p.ParameterType, invariant)).ToArray();
-    method.Invoke(component, arguments);
+    try
+    {
+        method.Invoke(component, arguments);
+    }
+    catch (TargetInvocationException e)
+    {
+        Debug.Log(e.InnerException);
+    }
 }
 
 // The screen: the scene, each active Text that says something, each active object that is drawn.

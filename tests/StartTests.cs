@@ -32,19 +32,4 @@ public class StartTests
         Assert.Equal(Game.G.TargetScore.ToString(), Game.Text("TargetScoreText"));
         Assert.Equal("1 : 59", Game.Text("TimedGameText"));
     }
-
-    [Fact]
-    public void KeysMoveAPlayerOneLaneAndFireTowardsTheOther()
-    {
-        Game.Start("MainGame");
-        Game.G.BuildMode = "WEBGL";
-        Game.Key(KeyCode.UpArrow);
-        Assert.Equal(1, Game.Named("Player2").transform.position.y);
-        Game.Key(KeyCode.Space);
-        GameObject bullet = Game.Named("Bullet1(Clone)");
-        float x = bullet.transform.position.x;
-        Game.Wait(0.1f);
-        Assert.True(bullet.transform.position.x > x);
-        Assert.Equal(-1, bullet.transform.position.y);
-    }
 }

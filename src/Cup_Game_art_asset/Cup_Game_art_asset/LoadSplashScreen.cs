@@ -20,6 +20,7 @@ public class LoadSplashScreen : MonoBehaviour
     {
 
         Globals.instanace.OnePlayerGame = false;
+        Time.timeScale = 1f;
 
         SceneManager.LoadScene("SplashScreenCountDown_part2");
     }
@@ -29,6 +30,7 @@ public class LoadSplashScreen : MonoBehaviour
 
 
         Globals.instanace.WhichMenuPage = 2;
+        Time.timeScale = 1f;
 
         SceneManager.LoadScene("Game_Over_Restart");
     }
@@ -37,6 +39,7 @@ public class LoadSplashScreen : MonoBehaviour
     {
 
         Globals.instanace.OnePlayerGame = true;
+        Time.timeScale = 1f;
 
         SceneManager.LoadScene("SplashScreenCountDown_part2");
     }
