@@ -1,6 +1,7 @@
 // The host: does Unity's part and no more. It runs the game's start, loads the first scene (or the one
 // named as the first argument; the second is the build, ANDROID or WEBGL) and plays frames, reading the player's input from standard input, one command
-// a line: key <KeyCode>, touch <x> <y> <TouchPhase>, click <Script>.<method> [argument], wait <seconds>, show.
+// a line: key <KeyCode>, touch <x> <y> <TouchPhase>, click <Script>.<method> [argument], click <Slider> <value>,
+// wait <seconds>, show.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -49,7 +50,7 @@ while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
             case null:
                 break;
             default:
-                Console.WriteLine("commands: key <KeyCode> | touch <x> <y> <TouchPhase> | click <Script>.<method> [argument] | wait <seconds> | show");
+                Console.WriteLine("commands: key <KeyCode> | touch <x> <y> <TouchPhase> | click <Script>.<method> [argument] | click <Slider> <value> | wait <seconds> | show");
                 break;
         }
     }
@@ -59,9 +60,15 @@ while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
     }
 }
 
-// What a button, toggle, slider or input field does: calls the method on the active component of the script.
+// What a button, toggle, slider or input field does: calls the method on the active component of the
+// script; a target without a method is a slider, set to the argument.
 void Click(string target, string argument)
 {
+    if (!target.Contains('.'))
+    {
+        (GameObject.Find(target)?.GetComponent<Slider>() ?? throw new ArgumentException("no active slider " + target)).value = float.Parse(argument, invariant);
+        return;
+    }
     string[] parts = target.Split('.');
     Type script = game.GetType(parts[0]) ?? throw new ArgumentException("no script " + parts[0]);
     MethodInfo method = script.GetMethod(parts[1]) ?? throw new ArgumentException("no method " + target);

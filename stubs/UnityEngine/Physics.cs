@@ -11,11 +11,10 @@ namespace UnityEngine
 
     public class BoxCollider : Collider
     {
-        public Vector3 center;
         public Vector3 size = new Vector3(1, 1, 1);
 
-        internal Vector3 Min { get { return transform.position + center - size * 0.5f; } }
-        internal Vector3 Max { get { return transform.position + center + size * 0.5f; } }
+        internal Vector3 Min { get { return transform.position - size * 0.5f; } }
+        internal Vector3 Max { get { return transform.position + size * 0.5f; } }
     }
 
     public class Rigidbody : Component { }
