@@ -213,22 +213,23 @@ public class MatchTests
         Assert.Equal(new[] { 0, 1 }, new[] { Game.G.P1SessionScore, Game.G.P2SessionScore });
     }
 
+    // The timer runs out on these scores, with the target 15.
+    static void TimeRunsOut(int player1Score, int player2Score)
+    {
+        TwoPlayerMatch(15);
+        Game.G.Player1Score = player1Score;
+        Game.G.Player2Score = player2Score;
+        Game.G.timedGameLeft = 0.01f;
+        Game.Wait(0.1f);
+    }
+
     [Fact]
     public void WhenTimeRunsOutTheCloserScoreWinsOrItIsADraw()
     {
-        TwoPlayerMatch(15);
-        Game.G.Player1Score = 14;
-        Game.G.Player2Score = 20;
-        Game.G.timedGameLeft = 0.01f;
-        Game.Wait(0.1f);
+        TimeRunsOut(14, 20);
         Assert.Equal(1, Game.G.GameOver);
         Assert.Equal("Winner Player 2", Game.Text("WinnerMsg1"));
-
-        TwoPlayerMatch(15);
-        Game.G.Player1Score = 10;
-        Game.G.Player2Score = 20;
-        Game.G.timedGameLeft = 0.01f;
-        Game.Wait(0.1f);
+        TimeRunsOut(10, 20);
         Assert.Equal(3, Game.G.GameOver);
         Assert.Equal("Draw", Game.Text("WinnerMsg1"));
         Assert.True(Game.Until(() => Game.Scene == "Game_Over_Restart", 10));
