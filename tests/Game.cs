@@ -19,7 +19,9 @@ static class Game
     public static void Start(string scene)
     {
         Engine.Reset();
-        string data = Path.Combine(Path.GetTempPath(), "ixnora-tests", Guid.NewGuid().ToString());
+        string data = Path.Combine(Path.GetTempPath(), "ixnora-tests");
+        if (Directory.Exists(data))
+            Directory.Delete(data, true);
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", data);
         Log = new StringWriter();
         Console.SetError(Log);
