@@ -54,7 +54,7 @@ while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
                 break;
         }
     }
-    catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
+    catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is InvalidCastException)
     {
         Console.WriteLine("? " + e.Message);
     }

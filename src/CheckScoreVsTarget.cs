@@ -123,8 +123,8 @@ public class CheckScoreVsTarget : MonoBehaviour {
         {
             P1MovesWEBGL.SetActive(false);
             P2MovesWEBGL.SetActive(false);
-            P1MovesANDROID.SetActive(false);
-            P2MovesANDROID.SetActive(false);
+            P1MovesANDROID.SetActive(true);
+            P2MovesANDROID.SetActive(true);
 
             if (Globals.instanace.GameTransform && !Globals.instanace.GameTransformMix)
             {

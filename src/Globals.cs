@@ -148,7 +148,7 @@ public class Globals : MonoBehaviour {
         if (instanace == null)
             instanace = this;
         else if (instanace != this)
-            Destroy(this);
+            Destroy(gameObject);
 
         // Initialize count of ammo
         Bullet1Count = Bullet1CountVal;

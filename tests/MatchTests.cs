@@ -37,6 +37,7 @@ public class MatchTests
     public void ComputerPlaysPlayer1InAOnePlayerGame()
     {
         Game.Start("Game_Over_Restart");
+        Game.G.AmmoAppear = false;
         Game.Click<RestartGame>(r => r.SinglePlayer());
         Game.Click<RestartGame>(r => r.pressGameMode(1));
         Game.Click<RestartGame>(r => r.LoadLevel(2));
@@ -71,6 +72,29 @@ public class MatchTests
         Assert.Equal("9", Game.Text("Bullet1CountText"));
         Game.Key(KeyCode.DownArrow);
         Assert.Equal(-1, Game.Named("Player2").transform.position.y);
+    }
+
+    [Fact]
+    public void Player1MovementNewMovesOneLaneAKeyAndTheLanesADragAsks()
+    {
+        TwoPlayerMatch(500);
+        GameObject player = new GameObject("Player1New");
+        player.AddComponent<SpriteRenderer>();
+        player.transform.position = new Vector3(-10, -1, 0);
+        Player1MovementNew movement = player.AddComponent<Player1MovementNew>();
+        movement.material = new[] { new Material(), new Material() };
+        movement.Bullet1CountText = Game.Named("Bullet1CountText").GetComponent<Text>();
+        movement.Player1Score = Game.Named("Player1Score").GetComponent<Text>();
+        movement.MoveSound = player.AddComponent<AudioSource>();
+        Game.Key(KeyCode.A);
+        Assert.Equal(1, player.transform.position.y);
+        Game.Key(KeyCode.A);
+        Game.Key(KeyCode.Z);
+        Assert.Equal(1, player.transform.position.y);
+        Game.Key(KeyCode.A);
+        Game.Key(KeyCode.A);
+        Game.Touch(-13, -1, TouchPhase.Moved);
+        Assert.Equal(-1, player.transform.position.y);
     }
 
     [Fact]

@@ -104,12 +104,16 @@ public class MenuTests
         settings.NumButtonSelect(3);
         settings.NumButtonSelect(7);
         settings.GamePlaySelect(2);
+        Game.G.P1SessionScore = 2;
+        settings.SetResetScore(true);
+        settings.SetResetScore(false);
         Game.Click<SettingsMenu>(s => s.SaveSettings());
 
         Globals g = Game.G;
         Assert.Equal(1, g.WhichMenuPage);
         Assert.Equal(new[] { 5, 9, 1, 4 }, new[] { g.MinTargetVal, g.MaxTargetVal, g.Bullet1CountVal, g.Bullet2CountVal });
         Assert.Equal(new[] { 39f, 26f }, new[] { g.P1BulletSpeed, g.P2BulletSpeed });
+        Assert.Equal(2, g.P1SessionScore);
         Assert.Equal(new[] { true, false, false, false }, new[] { g.NumbersInPlayArray[2], g.NumbersInPlayArray[6], g.Last30SpeedUp, g.AmmoAppear });
         Assert.False(g.GameTransform);
         Game.Click<RestartGame>(r => r.MultiPlayer());
@@ -120,6 +124,14 @@ public class MenuTests
         Assert.Equal("0 : 59", Game.Text("TimedGameText"));
         Assert.Equal("1", Game.Text("Bullet1CountText"));
         Assert.Equal("3", Game.Text("ObjectsInPlayANDROID"));
+
+        // Settings opened while a tournament game is left give the settings back.
+        Game.Click<PauseScript>(p => p.LoadMenu());
+        Game.Click<RestartGame>(r => r.StartTournament());
+        Assert.True(Game.Until(() => Game.Scene == "MainGame", 5));
+        Game.Click<LoadSplashScreen>(l => l.LoadSettingsPg());
+        Game.Click<RestartGame>(r => r.settings());
+        Assert.Equal(new[] { 5, 9, 1, 4 }, new[] { g.MinTargetVal, g.MaxTargetVal, g.Bullet1CountVal, g.Bullet2CountVal });
     }
 
     [Fact]

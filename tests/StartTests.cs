@@ -27,6 +27,7 @@ public class StartTests
         Assert.False(Game.G.OnePlayerGame);
         Assert.InRange(Game.G.TargetScore, 20, 29);
         Assert.Equal(Game.G.TargetScore.ToString(), Game.Text("TargetScoreTextStartUp"));
+        Assert.True(Game.Find<SplashPgAndroidWebgl>().Androidp1.activeSelf);
         Assert.True(Game.Until(() => Game.Scene == "MainGame", 5));
         Game.Wait(0.1f);
         Assert.Equal(Game.G.TargetScore.ToString(), Game.Text("TargetScoreText"));

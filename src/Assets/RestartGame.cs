@@ -86,6 +86,7 @@ public class RestartGame : MonoBehaviour {
 		ResetCounters ();
 		Globals.instanace.WhichMenuPage =2;
 		if (Globals.instanace.TournamentMode) {
+			postTournamentReset ();
 			Globals.instanace.TournamentMode=false;
 			Globals.instanace.AmmoAppear=true;
 			Globals.instanace.timedGameLeft = 120;

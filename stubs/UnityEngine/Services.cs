@@ -68,10 +68,11 @@ namespace UnityEngine
     }
 
     // No ad server can be reached from here: the download is done at once, with a blank texture.
-    public class WWW
+    public class WWW : System.IDisposable
     {
         public WWW(string url) { }
         public Texture texture { get { return new Texture(); } }
+        public void Dispose() { }
     }
 }
 

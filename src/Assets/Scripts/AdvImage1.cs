@@ -10,9 +10,11 @@ public class AdvImage1 : MonoBehaviour
     }
     IEnumerator Start()
     {
-        WWW www = new WWW("http://www.numbergame.example/wp-content/themes/twentyseventeen/assets/images/header.jpg");
-        yield return www;
-        img.texture = www.texture;
+        using (WWW www = new WWW("http://www.numbergame.example/wp-content/themes/twentyseventeen/assets/images/header.jpg"))
+        {
+            yield return www;
+            img.texture = www.texture;
+        }
     }
 
     public void OpenURLImage1()

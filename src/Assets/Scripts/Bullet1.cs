@@ -216,7 +216,7 @@ public class Bullet1 : MonoBehaviour
                 { //Horizontal Mode
                     if (SymbolHit != "ADD" && SymbolHit != "MINUS" && SymbolHit != "MULTIPLY" && SymbolHit != "DIVIDE")
                     {
-                        if (Globals.instanace.Player1Score % numberHit == 0)
+                        if (numberHit != 0 && Globals.instanace.Player1Score % numberHit == 0)
                         {
                             Globals.instanace.Player1Score = Globals.instanace.Player1Score / numberHit;
                         }
@@ -253,7 +253,7 @@ public class Bullet1 : MonoBehaviour
 
                 else
                 { //Horizontal Mode
-                    if (SymbolHit != "ADD" && SymbolHit != "MINUS" && SymbolHit != "MULTIPLY" && SymbolHit != "DIVIDE")
+                    if (SymbolHit != "ADD" && SymbolHit != "MINUS" && SymbolHit != "MULTIPLY" && SymbolHit != "DIVIDE" && numberHit != 0)
                     {
                         Globals.instanace.Player1Score = Globals.instanace.Player1Score * numberHit;
                     }
@@ -380,7 +380,7 @@ public class Bullet1 : MonoBehaviour
         if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.right), out hit, 3.5f))
             {
             targetDistnace = hit.distance;
-            if (hit.collider.name == "Player2" && BulletHitNum == 0)
+            if (hit.collider.name == "Player2" && BulletHitNum == 0 && BulletHit == 0)
             {
               
                 Instantiate(BlueBlast, transform.position, transform.rotation);

@@ -220,7 +220,7 @@ public class Bullet2 : MonoBehaviour
                 { //Horizontal Mode
                     if (SymbolHit != "ADD" && SymbolHit != "MINUS" && SymbolHit != "MULTIPLY" && SymbolHit != "DIVIDE")
                     {
-                        if (Globals.instanace.Player2Score % numberHit == 0)
+                        if (numberHit != 0 && Globals.instanace.Player2Score % numberHit == 0)
                         {
                             Globals.instanace.Player2Score = Globals.instanace.Player2Score / numberHit;
                         }
@@ -257,7 +257,7 @@ public class Bullet2 : MonoBehaviour
 
                 else
                 { //Horizontal Mode
-                    if (SymbolHit != "ADD" && SymbolHit != "MINUS" && SymbolHit != "MULTIPLY" && SymbolHit != "DIVIDE")
+                    if (SymbolHit != "ADD" && SymbolHit != "MINUS" && SymbolHit != "MULTIPLY" && SymbolHit != "DIVIDE" && numberHit != 0)
                     {
                         Globals.instanace.Player2Score = Globals.instanace.Player2Score * numberHit;
                     }
@@ -380,7 +380,7 @@ public class Bullet2 : MonoBehaviour
         if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.left), out hit, 3.5f))
         {
             targetDistnace = hit.distance;
-            if (hit.collider.name == "Player1" && BulletHitNum == 0)
+            if (hit.collider.name == "Player1" && BulletHitNum == 0 && BulletHit == 0)
             {
                 Instantiate(BlueBlast, transform.position, transform.rotation);
                 Globals.instanace.Player1Freeze = 1;

@@ -775,6 +775,10 @@ public class SettingsMenu : MonoBehaviour
             isResetScore = true;
             
         }
+        else
+        {
+            isResetScore = false;
+        }
     }
 
     public void setTimedGame (string timerVal)

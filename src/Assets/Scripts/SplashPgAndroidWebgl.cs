@@ -17,8 +17,8 @@ public class SplashPgAndroidWebgl : MonoBehaviour {
     void Update () {       
 		if (Globals.instanace.BuildMode == "ANDROID") 
 		{			
-			Androidp1.SetActive(false);
-            Androidp2.SetActive(false);
+			Androidp1.SetActive(true);
+            Androidp2.SetActive(true);
             Webp1.SetActive(false);
             Webp2.SetActive(false);
             Adv1.SetActive(false);

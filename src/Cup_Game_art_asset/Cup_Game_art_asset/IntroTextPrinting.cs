@@ -84,6 +84,7 @@ public class IntroTextPrinting : MonoBehaviour
 
 
 		Globals.instanace.IntroOnBoardNextString = true;
+		Globals.instanace.IntroOnBoardStringComplete2 = false;
 
 
 		while (Globals.instanace.IntroOnBoardStringComplete2 != true)
@@ -105,6 +106,7 @@ public class IntroTextPrinting : MonoBehaviour
 
 
 		Globals.instanace.IntroOnBoardNextString = true;
+		Globals.instanace.IntroOnBoardStringComplete2 = false;
 
 
 		while (Globals.instanace.IntroOnBoardStringComplete2 != true)
@@ -165,6 +167,7 @@ public class IntroTextPrinting : MonoBehaviour
 		P2Score.SetActive(true);
 
 		Globals.instanace.IntroOnBoardNextString = true;
+		Globals.instanace.IntroOnBoardStringComplete2 = false;
 
 
 		while (Globals.instanace.IntroOnBoardStringComplete2 != true)

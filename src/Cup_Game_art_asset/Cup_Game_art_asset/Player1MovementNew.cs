@@ -125,7 +125,7 @@ public class Player1MovementNew : MonoBehaviour
                 {
                     {
                         touchOrigin = myTouches[i].position;
-                        float dif = touchOrigin.y - transform.position.y;
+                        float dif = Camera.main.ScreenToWorldPoint(touchOrigin).y - transform.position.y;
                         if (Mathf.Abs(dif) > (y_chg * 0.6))
                         {
                             move = Mathf.Round(dif / y_chg);
@@ -163,7 +163,7 @@ public class Player1MovementNew : MonoBehaviour
             {
                 mm = Mathf.Abs(move);
             }
-            for (int i = 0; i <= mm; i++)
+            for (int i = 0; i < mm; i++)
             {
 
 
@@ -178,13 +178,13 @@ public class Player1MovementNew : MonoBehaviour
         if ((Input.GetKeyDown(KeyCode.Z) && Globals.instanace.OnePlayerGame == false) || move < 0)
         {
             float mm = 1;
-            if (move > 0)
+            if (move < 0)
             {
                 mm = Mathf.Abs(move);
             }
 
 
-            for (int i = 0; i <= mm; i++)
+            for (int i = 0; i < mm; i++)
             {
 
                 if (transform.position.y > 0)
