@@ -38,7 +38,7 @@ public class CheckScoreVsTarget : MonoBehaviour {
     void Start()
     {
         TargetScore = Globals.instanace.TargetScore;
-        TargetScoreText.text = TargetScore.ToString(); ;
+        TargetScoreText.text = TargetScore.ToString();
     }
 
     void Update()
@@ -70,8 +70,6 @@ public class CheckScoreVsTarget : MonoBehaviour {
         P2SessionScoreText.text = Globals.instanace.P2SessionScore.ToString();
 
 
-
-        GameObject GenNumBlockInstance;
 
         string outputList = string.Empty;
         int objectsInPlayCount = 0;
@@ -212,7 +210,7 @@ public class CheckScoreVsTarget : MonoBehaviour {
                 }
                 else if (System.Math.Abs(Globals.instanace.Player1Score - TargetScore) > System.Math.Abs(Globals.instanace.Player2Score - TargetScore))
                 {
-                    GenNumBlockInstance = Instantiate(GenNumBlocker, transform.position, transform.rotation);
+                    Instantiate(GenNumBlocker, transform.position, transform.rotation);
                     Globals.instanace.GameOver = 2;
                     WinnerMsg1.color = new Color(1, 0, 0, 1);
                     WinnerMsg1.text = "Winner Player 1";
@@ -220,7 +218,7 @@ public class CheckScoreVsTarget : MonoBehaviour {
                 }
                 else if (System.Math.Abs(Globals.instanace.Player2Score - TargetScore) > System.Math.Abs(Globals.instanace.Player1Score - TargetScore))
                 {
-                    GenNumBlockInstance = Instantiate(GenNumBlocker, transform.position, transform.rotation);
+                    Instantiate(GenNumBlocker, transform.position, transform.rotation);
                     Globals.instanace.GameOver = 1;
                     WinnerMsg1.color = new Color(0, 1, 0, 1);
                     WinnerMsg1.text = "Winner Player 2";
@@ -228,7 +226,7 @@ public class CheckScoreVsTarget : MonoBehaviour {
                 }
                 else
                 {
-                    GenNumBlockInstance = Instantiate(GenNumBlocker, transform.position, transform.rotation);
+                    Instantiate(GenNumBlocker, transform.position, transform.rotation);
                     Globals.instanace.GameOver = 3;
                     WinnerMsg1.color = new Color(1, 1, 1, 1);
                     WinnerMsg1.text = "Draw";
@@ -258,7 +256,7 @@ public class CheckScoreVsTarget : MonoBehaviour {
         // If player1 score equals target
         if (Globals.instanace.Player1Score == TargetScore && !Globals.instanace.OnePlayerGame)
         {
-            GenNumBlockInstance = Instantiate(GenNumBlocker, transform.position, transform.rotation);
+            Instantiate(GenNumBlocker, transform.position, transform.rotation);
 
             if (Globals.instanace.GameOver == 0)
             {
@@ -275,7 +273,7 @@ public class CheckScoreVsTarget : MonoBehaviour {
         // If player2 score equals target
         if (Globals.instanace.Player2Score == TargetScore)
         {
-            GenNumBlockInstance = Instantiate(GenNumBlocker, transform.position, transform.rotation);
+            Instantiate(GenNumBlocker, transform.position, transform.rotation);
 
             if (Globals.instanace.GameOver == 0)
             {
@@ -328,7 +326,7 @@ public class CheckScoreVsTarget : MonoBehaviour {
         // If player2 runs out of ammo
         if (Globals.instanace.Bullet1Count <= 0 && Globals.instanace.GameOver == 0 && Globals.instanace.BulletCountDelayCheck == 1)
         {
-            GenNumBlockInstance = Instantiate(GenNumBlocker, transform.position, transform.rotation);
+            Instantiate(GenNumBlocker, transform.position, transform.rotation);
 
             WinnerSound.Play();
             Globals.instanace.GameOver = 2;
@@ -340,7 +338,7 @@ public class CheckScoreVsTarget : MonoBehaviour {
         // If player1 runs out of ammo
         if (Globals.instanace.Bullet2Count <= 0 && Globals.instanace.GameOver == 0 && Globals.instanace.BulletCountDelayCheck == 1)
         {
-            GenNumBlockInstance = Instantiate(GenNumBlocker, transform.position, transform.rotation);
+            Instantiate(GenNumBlocker, transform.position, transform.rotation);
 
             WinnerSound.Play();
             Globals.instanace.GameOver = 1;
@@ -360,7 +358,7 @@ public class CheckScoreVsTarget : MonoBehaviour {
         {
             
             TargetScore = Random.Range(Globals.instanace.MinTargetVal, Globals.instanace.MaxTargetVal);
-            TargetScoreText.text = TargetScore.ToString(); ;
+            TargetScoreText.text = TargetScore.ToString();
             ChangeTargetAudio.Play();
             ChangeTargetSmoke.SetActive(true);
             Globals.instanace.ChangeTargetHit = false;

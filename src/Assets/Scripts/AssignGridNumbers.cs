@@ -21,7 +21,6 @@ public class AssignGridNumbers : MonoBehaviour
             Globals.instanace.NumbersInPlayArray[1] = true;
         }
 
-        int NumbersInPlayAssignCounter = 0;
         List<int> NumbersinPlay = new List<int>();
         List<int> NumbersAssigned = new List<int>();
 
@@ -43,7 +42,6 @@ public class AssignGridNumbers : MonoBehaviour
             for (int i = 0; i < NumbersinPlay.Count; i++)
             {
                 NumbersAssigned.Add(NumbersinPlay[i]);
-                NumbersInPlayAssignCounter++;
             }
         }
         else
@@ -52,7 +50,6 @@ public class AssignGridNumbers : MonoBehaviour
             {
                 int randomValue = Random.Range(1, 11);
                 bool DupNumberFound = false;
-                bool DupNumberFOund = false;
 
                 for (int j = 0; j < NumbersinPlay.Count; j++)
                 {

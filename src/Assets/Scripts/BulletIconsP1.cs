@@ -19,19 +19,13 @@ public class BulletIconsP1 : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        rend1.GetComponent<Renderer>();
-
         rend1.enabled = true;
 
         rend1.sharedMaterial = bullet1Material[0];
 
-        rend2.GetComponent<Renderer>();
-
         rend2.enabled = true;
 
         rend2.sharedMaterial = bullet1Material[0];
-
-        rend3.GetComponent<Renderer>();
 
         rend3.enabled = true;
 

@@ -142,7 +142,7 @@ public class Player1MovementOld : MonoBehaviour
             if (Globals.instanace.Player1Freeze == 0) {
                 if (GameObject.FindGameObjectsWithTag("Bullet1Tag").Length < 1) {
                     {
-                        GameObject Bullet1Clone = Instantiate(Bullet1Prefab, transform.position, transform.rotation);
+                        Instantiate(Bullet1Prefab, transform.position, transform.rotation);
                         if (Globals.instanace.LimitedBullets == 1 && Globals.instanace.OnePlayerGame == false) Globals.instanace.Bullet1Count--;
                     }
                 }
@@ -152,7 +152,7 @@ public class Player1MovementOld : MonoBehaviour
         //Fire Smoke Puff if Player1 is frozen
         if ((Input.GetKeyDown(KeyCode.Space) && Globals.instanace.OnePlayerGame == false) || fire == 1) {
             if (Globals.instanace.Player1Freeze == 1) {
-                GameObject SmokePuffClone = Instantiate (SmokePuffPrefab, transform.position, transform.rotation);
+                Instantiate (SmokePuffPrefab, transform.position, transform.rotation);
             }
         }
 

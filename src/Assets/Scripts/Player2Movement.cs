@@ -225,7 +225,7 @@ public class Player2Movement : MonoBehaviour
         if (keyTouch != 0)
         {
             //compute move differential
-            moveCount = (int)keyTouch - ypos;
+            moveCount = keyTouch - ypos;
         }
         else {
             moveCount = 0;
@@ -264,7 +264,7 @@ public class Player2Movement : MonoBehaviour
             if (Globals.instanace.Player2Freeze == 0) {
                 if (GameObject.FindGameObjectsWithTag("Bullet2Tag").Length < 1) {
                     {
-                        GameObject Bullet2Clone = Instantiate(Bullet2Prefab, transform.position, transform.rotation);
+                        Instantiate(Bullet2Prefab, transform.position, transform.rotation);
                         if (Globals.instanace.LimitedBullets == 1) Globals.instanace.Bullet2Count--;
                         //keep track of Bullets Fired for Game Transformation
                         if (Globals.instanace.IntroPlaying == true) Globals.instanace.introFiredBullet = Globals.instanace.introFiredBullet + 1;
@@ -276,7 +276,7 @@ public class Player2Movement : MonoBehaviour
         //Fire Smoke Puff if Player 2 is frozen
         if (Input.GetKeyDown(KeyCode.RightArrow) || fire == 1) {
             if (Globals.instanace.Player2Freeze == 1) {
-                GameObject SmokePuffClone = Instantiate(SmokePuffPrefab, transform.position, transform.rotation);
+                Instantiate(SmokePuffPrefab, transform.position, transform.rotation);
             }
         }
 

@@ -124,9 +124,9 @@ public class RandomNumber : MonoBehaviour
 				{
 					if (Globals.instanace.GameTransform == true && Globals.instanace.IntroPlaying == false)
 				    {
-				    	GameObject RandomNumClone = Instantiate (RandomAdd, transform.position, transform.rotation);
+				    	Instantiate (RandomAdd, transform.position, transform.rotation);
 				    } else {
-				    	GameObject RandomNumClone = Instantiate (RandomNum1, transform.position, transform.rotation);
+				    	Instantiate (RandomNum1, transform.position, transform.rotation);
 					}
 				} else skip = true;
 			} else if (RandomVal >= 4 && RandomVal < 7) {
@@ -134,27 +134,27 @@ public class RandomNumber : MonoBehaviour
 				{
 				    if (Globals.instanace.GameTransform == true && Globals.instanace.IntroPlaying == false) 
 				    {
-				    	GameObject RandomNumClone = Instantiate (RandomMinus, transform.position, transform.rotation);
+				    	Instantiate (RandomMinus, transform.position, transform.rotation);
 				    } else {
-					GameObject RandomNumClone = Instantiate (RandomNum2, transform.position, transform.rotation);
+					Instantiate (RandomNum2, transform.position, transform.rotation);
 					}
 				} else skip = true;
 			} else if (RandomVal >= 7 && RandomVal < 10) {
 				if (NumAppear3) {
 				    if (Globals.instanace.GameTransform == true && Globals.instanace.IntroPlaying == false) 
 				    {
-				    	GameObject RandomNumClone = Instantiate (RandomMultiply, transform.position, transform.rotation);
+				    	Instantiate (RandomMultiply, transform.position, transform.rotation);
 				    } else {
-				    	GameObject RandomNumClone = Instantiate (RandomNum3, transform.position, transform.rotation);
+				    	Instantiate (RandomNum3, transform.position, transform.rotation);
 				    }
 				} else skip = true;
 			} else if (RandomVal >= 10 && RandomVal < 13) {
 				if (NumAppear4) {
 					if (Globals.instanace.GameTransform == true && Globals.instanace.IntroPlaying == false) 
 					{
-				    	GameObject RandomNumClone = Instantiate (RandomDivide, transform.position, transform.rotation);
+				    	Instantiate (RandomDivide, transform.position, transform.rotation);
 				    } else {
-				    GameObject RandomNumClone = Instantiate (RandomNum4, transform.position, transform.rotation);
+				    Instantiate (RandomNum4, transform.position, transform.rotation);
 					}
 				} else skip = true;
 			} else if (RandomVal >= 13 && RandomVal < 16) {
@@ -163,11 +163,11 @@ public class RandomNumber : MonoBehaviour
 				    {
 				    	if (Globals.instanace.Player1Score == 0 && Globals.instanace.OnePlayerGame == false || Globals.instanace.Player2Score == 0)
 				    	{
-				    		GameObject RandomNumClone = Instantiate (RandomAdd, transform.position, transform.rotation);
+				    		Instantiate (RandomAdd, transform.position, transform.rotation);
 				    	}
 				    	else skip = true;
 				    } else {
-				    	GameObject RandomNumClone = Instantiate (RandomNum5, transform.position, transform.rotation);
+				    	Instantiate (RandomNum5, transform.position, transform.rotation);
 				    }
 				} else skip = true;
 			} else if (RandomVal >= 16 && RandomVal < 19) {
@@ -176,50 +176,50 @@ public class RandomNumber : MonoBehaviour
 				    {
 				    	if (Globals.instanace.Player1Score == 0 && Globals.instanace.OnePlayerGame == false || Globals.instanace.Player2Score == 0)
 				    	{
-				    		GameObject RandomNumClone = Instantiate (RandomAdd, transform.position, transform.rotation);
+				    		Instantiate (RandomAdd, transform.position, transform.rotation);
 				    	}
 				    	else skip = true;
 				    } else {
-				    	GameObject RandomNumClone = Instantiate (RandomNum6, transform.position, transform.rotation);
+				    	Instantiate (RandomNum6, transform.position, transform.rotation);
 				    }
 				} else skip = true;
 			} else if (RandomVal >= 19 && RandomVal < 22) {
 				if (NumAppear7) {
-				    GameObject RandomNumClone = Instantiate (RandomNum7, transform.position, transform.rotation);
+				    Instantiate (RandomNum7, transform.position, transform.rotation);
 				} else skip = true;
 			} else if (RandomVal >= 22 && RandomVal < 25) {
 				if (NumAppear8) {
-				    GameObject RandomNumClone = Instantiate (RandomNum8, transform.position, transform.rotation);
+				    Instantiate (RandomNum8, transform.position, transform.rotation);
 				} else skip = true;
 			} else if (RandomVal >= 25 && RandomVal < 28) {
 				if (NumAppear9) {
-				    GameObject RandomNumClone = Instantiate (RandomNum9, transform.position, transform.rotation);
+				    Instantiate (RandomNum9, transform.position, transform.rotation);
 				} else skip = true;
 			} else if (RandomVal >= 28 && RandomVal < 31) {
 				if (NumAppear10) {
-				    GameObject RandomNumClone = Instantiate (RandomNum10, transform.position, transform.rotation);
+				    Instantiate (RandomNum10, transform.position, transform.rotation);
 				} else skip = true;
 			} else if (RandomVal == 31) { //reset opponents score
 				if (ResetAppear == true) {
-				    GameObject RandomNumClone = Instantiate (ResetOppScoreObject, transform.position, transform.rotation);
+				    Instantiate (ResetOppScoreObject, transform.position, transform.rotation);
 				} else skip = true;
 			} else if (RandomVal == 32) {
 				if (ChgTargetAppear == true) {
-				    GameObject RandomNumClone = Instantiate (ChangeTarget, transform.position, transform.rotation);
+				    Instantiate (ChangeTarget, transform.position, transform.rotation);
 				} else skip = true;
 			} else if (RandomVal < 35) {
 				//switch
 				if (SwitchAppear == true) {
-				    GameObject RandomNumClone = Instantiate (SwitchObject, transform.position, transform.rotation);
+				    Instantiate (SwitchObject, transform.position, transform.rotation);
 				} else skip = true;
 			} else if (RandomVal >= 35) { //AMO
 				if (AmmoAppear == true) {
 				    if (Globals.instanace.OnePlayerGame == false) {
 				    	if (Globals.instanace.Bullet1Count < 30 || Globals.instanace.Bullet2Count < 30) {
-				    	    GameObject RandomNumClone = Instantiate (Amo, transform.position, transform.rotation);
+				    	    Instantiate (Amo, transform.position, transform.rotation);
 				    	} else skip = true;
 					} else if (Globals.instanace.Bullet2Count < 30) {
-				    	GameObject RandomNumClone = Instantiate (Amo, transform.position, transform.rotation);
+				    	Instantiate (Amo, transform.position, transform.rotation);
 				    } else skip = true;
 				} else skip = true;
 			}

@@ -133,7 +133,7 @@ public class TournamentIntro : MonoBehaviour {
         } else if (Globals.instanace.GameTransform == true && Globals.instanace.GameTransformMix == true) {
             gamemode = "\nGame Mode = Mix It Up";
         }
-        TournamentText3.text = TimeValTxt + LimitedBulletTxt + gamemode; ;
+        TournamentText3.text = TimeValTxt + LimitedBulletTxt + gamemode;
     }
 
     public void setLevelParams()                      // set game play levels based on level building setting
@@ -179,7 +179,7 @@ public class TournamentIntro : MonoBehaviour {
 
     public void setbuttonColours()
     {
-        var colourTest1 = LevelButton1.GetComponent<Button>().colors;  // set colour of level button
+        var colourTest1 = LevelButton1.colors;  // set colour of level button
         if (Globals.instanace.TournamentLevel == 1) //selected level colour
         {
             colourTest1.normalColor = NumLevel;
@@ -198,9 +198,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest1.highlightedColor = NumLevelOpen;
             colourTest1.pressedColor = NumLevelOpen;
         }
-        LevelButton1.GetComponent<Button>().colors = colourTest1;
+        LevelButton1.colors = colourTest1;
 
-        var colourTest2 = LevelButton2.GetComponent<Button>().colors;  // set colour of level 2 button
+        var colourTest2 = LevelButton2.colors;  // set colour of level 2 button
         if (Globals.instanace.TournamentLevel == 2)  //selected level colour
         {
             colourTest2.normalColor = NumLevel;
@@ -219,9 +219,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest2.highlightedColor = NumLevelOpen;
             colourTest2.pressedColor = NumLevelOpen;
         }
-        LevelButton2.GetComponent<Button>().colors = colourTest2;
+        LevelButton2.colors = colourTest2;
 
-        var colourTest3 = LevelButton3.GetComponent<Button>().colors;  // set colour of level 3 button
+        var colourTest3 = LevelButton3.colors;  // set colour of level 3 button
         if (Globals.instanace.TournamentLevel == 3)  //selected level colour
         {
             colourTest3.normalColor = NumLevel;
@@ -240,9 +240,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest3.highlightedColor = NumLevelOpen;
             colourTest3.pressedColor = NumLevelOpen;
         }
-        LevelButton3.GetComponent<Button>().colors = colourTest3;
+        LevelButton3.colors = colourTest3;
 
-        var colourTest4 = LevelButton4.GetComponent<Button>().colors;  // set colour of level 4 button
+        var colourTest4 = LevelButton4.colors;  // set colour of level 4 button
         if (Globals.instanace.TournamentLevel == 4)  //selected level colour
         {
             colourTest4.normalColor = NumLevel;
@@ -261,9 +261,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest4.highlightedColor = NumLevelOpen;
             colourTest4.pressedColor = NumLevelOpen;
         }
-        LevelButton4.GetComponent<Button>().colors = colourTest4;
+        LevelButton4.colors = colourTest4;
 
-        var colourTest5 = LevelButton5.GetComponent<Button>().colors;  // set colour of level 5 button
+        var colourTest5 = LevelButton5.colors;  // set colour of level 5 button
         if (Globals.instanace.TournamentLevel == 5)  //selected level colour
         {
             colourTest5.normalColor = NumLevel;
@@ -282,9 +282,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest5.highlightedColor = NumLevelOpen;
             colourTest5.pressedColor = NumLevelOpen;
         }
-        LevelButton5.GetComponent<Button>().colors = colourTest5;
+        LevelButton5.colors = colourTest5;
 
-        var colourTest6 = LevelButton6.GetComponent<Button>().colors;
+        var colourTest6 = LevelButton6.colors;
         if (Globals.instanace.TournamentLevel == 6)  //selected level colour
         {
             colourTest6.normalColor = NumLevel;
@@ -303,9 +303,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest6.highlightedColor = NumLevelOpen;
             colourTest6.pressedColor = NumLevelOpen;
         }
-        LevelButton6.GetComponent<Button>().colors = colourTest6;
+        LevelButton6.colors = colourTest6;
 
-        var colourTest7 = LevelButton7.GetComponent<Button>().colors;
+        var colourTest7 = LevelButton7.colors;
         if (Globals.instanace.TournamentLevel == 7)  //selected level colour
         {
             colourTest7.normalColor = NumLevel;
@@ -324,9 +324,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest7.highlightedColor = NumLevelOpen;
             colourTest7.pressedColor = NumLevelOpen;
         }
-        LevelButton7.GetComponent<Button>().colors = colourTest7;
+        LevelButton7.colors = colourTest7;
 
-        var colourTest8 = LevelButton8.GetComponent<Button>().colors;
+        var colourTest8 = LevelButton8.colors;
         if (Globals.instanace.TournamentLevel == 8)  //selected level colour
         {
             colourTest8.normalColor = NumLevel;
@@ -345,9 +345,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest8.highlightedColor = NumLevelOpen;
             colourTest8.pressedColor = NumLevelOpen;
         }
-        LevelButton8.GetComponent<Button>().colors = colourTest8;
+        LevelButton8.colors = colourTest8;
 
-        var colourTest9 = LevelButton9.GetComponent<Button>().colors;
+        var colourTest9 = LevelButton9.colors;
         if (Globals.instanace.TournamentLevel == 9)  //selected level colour
         {
             colourTest9.normalColor = NumLevel;
@@ -366,9 +366,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest9.highlightedColor = NumLevelOpen;
             colourTest9.pressedColor = NumLevelOpen;
         }
-        LevelButton9.GetComponent<Button>().colors = colourTest9;
+        LevelButton9.colors = colourTest9;
 
-        var colourTest10 = LevelButton10.GetComponent<Button>().colors;
+        var colourTest10 = LevelButton10.colors;
         if (Globals.instanace.TournamentLevel == 10)  //selected level colour
         {
             colourTest10.normalColor = NumLevel;
@@ -387,9 +387,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest10.highlightedColor = NumLevelOpen;
             colourTest10.pressedColor = NumLevelOpen;
         }
-        LevelButton10.GetComponent<Button>().colors = colourTest10;
+        LevelButton10.colors = colourTest10;
 
-        var colourTest11 = LevelButton11.GetComponent<Button>().colors;
+        var colourTest11 = LevelButton11.colors;
         if (Globals.instanace.TournamentLevel == 11)  //selected level colour
         {
             colourTest11.normalColor = NumLevel;
@@ -408,9 +408,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest11.highlightedColor = NumLevelOpen;
             colourTest11.pressedColor = NumLevelOpen;
         }
-        LevelButton11.GetComponent<Button>().colors = colourTest11;
+        LevelButton11.colors = colourTest11;
 
-        var colourTest12 = LevelButton12.GetComponent<Button>().colors;
+        var colourTest12 = LevelButton12.colors;
         if (Globals.instanace.TournamentLevel == 12)  //selected level colour
         {
             colourTest12.normalColor = NumLevel;
@@ -429,9 +429,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest12.highlightedColor = NumLevelOpen;
             colourTest12.pressedColor = NumLevelOpen;
         }
-        LevelButton12.GetComponent<Button>().colors = colourTest12;
+        LevelButton12.colors = colourTest12;
 
-        var colourTest13 = LevelButton13.GetComponent<Button>().colors;
+        var colourTest13 = LevelButton13.colors;
         if (Globals.instanace.TournamentLevel == 13)  //selected level colour
         {
             colourTest13.normalColor = NumLevel;
@@ -450,9 +450,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest13.highlightedColor = NumLevelOpen;
             colourTest13.pressedColor = NumLevelOpen;
         }
-        LevelButton13.GetComponent<Button>().colors = colourTest13;
+        LevelButton13.colors = colourTest13;
 
-        var colourTest14 = LevelButton14.GetComponent<Button>().colors;
+        var colourTest14 = LevelButton14.colors;
         if (Globals.instanace.TournamentLevel == 14)  //selected level colour
         {
             colourTest14.normalColor = NumLevel;
@@ -471,9 +471,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest14.highlightedColor = NumLevelOpen;
             colourTest14.pressedColor = NumLevelOpen;
         }
-        LevelButton14.GetComponent<Button>().colors = colourTest14;
+        LevelButton14.colors = colourTest14;
 
-        var colourTest15 = LevelButton15.GetComponent<Button>().colors;
+        var colourTest15 = LevelButton15.colors;
         if (Globals.instanace.TournamentLevel == 15)  //selected level colour
         {
             colourTest15.normalColor = NumLevel;
@@ -492,9 +492,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest15.highlightedColor = NumLevelOpen;
             colourTest15.pressedColor = NumLevelOpen;
         }
-        LevelButton15.GetComponent<Button>().colors = colourTest15;
+        LevelButton15.colors = colourTest15;
 
-        var colourTest16 = LevelButton16.GetComponent<Button>().colors;
+        var colourTest16 = LevelButton16.colors;
         if (Globals.instanace.TournamentLevel == 16)  //selected level colour
         {
             colourTest16.normalColor = NumLevel;
@@ -513,9 +513,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest16.highlightedColor = NumLevelOpen;
             colourTest16.pressedColor = NumLevelOpen;
         }
-        LevelButton16.GetComponent<Button>().colors = colourTest16;
+        LevelButton16.colors = colourTest16;
 
-        var colourTest17 = LevelButton17.GetComponent<Button>().colors;
+        var colourTest17 = LevelButton17.colors;
         if (Globals.instanace.TournamentLevel == 17)  //selected level colour
         {
             colourTest17.normalColor = NumLevel;
@@ -534,9 +534,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest17.highlightedColor = NumLevelOpen;
             colourTest17.pressedColor = NumLevelOpen;
         }
-        LevelButton17.GetComponent<Button>().colors = colourTest17;
+        LevelButton17.colors = colourTest17;
 
-        var colourTest18 = LevelButton18.GetComponent<Button>().colors;
+        var colourTest18 = LevelButton18.colors;
         if (Globals.instanace.TournamentLevel == 18)  //selected level colour
         {
             colourTest18.normalColor = NumLevel;
@@ -555,9 +555,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest18.highlightedColor = NumLevelOpen;
             colourTest18.pressedColor = NumLevelOpen;
         }
-        LevelButton18.GetComponent<Button>().colors = colourTest18;
+        LevelButton18.colors = colourTest18;
 
-        var colourTest19 = LevelButton19.GetComponent<Button>().colors;
+        var colourTest19 = LevelButton19.colors;
         if (Globals.instanace.TournamentLevel == 19)  //selected level colour
         {
             colourTest19.normalColor = NumLevel;
@@ -576,9 +576,9 @@ public class TournamentIntro : MonoBehaviour {
             colourTest19.highlightedColor = NumLevelOpen;
             colourTest19.pressedColor = NumLevelOpen;
         }
-        LevelButton19.GetComponent<Button>().colors = colourTest19;
+        LevelButton19.colors = colourTest19;
 
-        var colourTest20 = LevelButton20.GetComponent<Button>().colors;
+        var colourTest20 = LevelButton20.colors;
         if (Globals.instanace.TournamentLevel == 20)  //selected level colour
         {
             colourTest20.normalColor = NumLevel;
@@ -597,7 +597,7 @@ public class TournamentIntro : MonoBehaviour {
             colourTest20.highlightedColor = NumLevelOpen;
             colourTest20.pressedColor = NumLevelOpen;
         }
-        LevelButton20.GetComponent<Button>().colors = colourTest20;
+        LevelButton20.colors = colourTest20;
     }
 
     public void LevelButtonSelect(int levelSelect) {

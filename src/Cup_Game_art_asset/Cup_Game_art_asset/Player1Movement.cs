@@ -179,7 +179,7 @@ void Update()
 
 		if (Globals.instanace.GameOver == 1 || Globals.instanace.GameOver == 3)
 		{
-			GameObject BlastPluffExplosionCD = (GameObject)Instantiate(GreenBlast, transform.position, transform.rotation);
+			Instantiate(GreenBlast, transform.position, transform.rotation);
 			Globals.instanace.GameOverCounter = Globals.instanace.GameOverCounter + 1;
 		}
 
@@ -390,7 +390,7 @@ void Update()
 
 				if ( !anyStartCup )
 				{
-					GameObject GreenPuffExplosionCD = (GameObject)Instantiate(Bullet1Prefab, transform.position, transform.rotation);
+					Instantiate(Bullet1Prefab, transform.position, transform.rotation);
 
 					if (Globals.instanace.LimitedBullets == 1 && Globals.instanace.OnePlayerGame == false)
 					{
@@ -406,7 +406,7 @@ void Update()
 		{
 			if (Globals.instanace.Player1Freeze == 1)
 			{
-				GameObject puff1 = (GameObject)Instantiate(SmokePuffPrefab, transform.position, transform.rotation);
+				Instantiate(SmokePuffPrefab, transform.position, transform.rotation);
 			}
 		}
 

@@ -71,7 +71,7 @@ public class Player1MovementNew : MonoBehaviour
 
         if (Globals.instanace.GameOver == 1 || Globals.instanace.GameOver == 3)
         {
-            GameObject BlastPluffExplosionCD = (GameObject)Instantiate(GreenBlast, transform.position, transform.rotation);
+            Instantiate(GreenBlast, transform.position, transform.rotation);
             Globals.instanace.GameOverCounter = Globals.instanace.GameOverCounter + 1;
         }
 
@@ -201,7 +201,7 @@ public class Player1MovementNew : MonoBehaviour
             {
                 if (GameObject.FindGameObjectsWithTag("Bullet1Tag").Length < 1)
                 {
-                    GameObject GreenPuffExplosionCD = (GameObject)Instantiate(Bullet1Prefab, transform.position, transform.rotation);
+                    Instantiate(Bullet1Prefab, transform.position, transform.rotation);
 
                     if (Globals.instanace.LimitedBullets == 1 && Globals.instanace.OnePlayerGame == false)
                     {
@@ -216,7 +216,7 @@ public class Player1MovementNew : MonoBehaviour
         {
             if (Globals.instanace.Player1Freeze == 1)
             {
-                GameObject puff1 = (GameObject)Instantiate(SmokePuffPrefab, transform.position, transform.rotation);
+                Instantiate(SmokePuffPrefab, transform.position, transform.rotation);
             }
         }
         if (Globals.instanace.OnePlayerGame == false)

@@ -24,14 +24,14 @@ public class numberDestroy : MonoBehaviour
         if (col.gameObject.name == "Bullet1(Clone)")
         {
            
-            GameObject BlastPluffExplosionCD = (GameObject)Instantiate(GreenBlast, transform.position, transform.rotation);
+            Instantiate(GreenBlast, transform.position, transform.rotation);
         }
 
         if (col.gameObject.name == "Bullet2(Clone)")
         {
          
 
-            GameObject BlastPluffExplosionCD = (GameObject)Instantiate(RedBlast, transform.position, transform.rotation);
+            Instantiate(RedBlast, transform.position, transform.rotation);
         }
 
         Destroy(gameObject);
