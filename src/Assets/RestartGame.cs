@@ -42,7 +42,7 @@ public class RestartGame : MonoBehaviour {
 		}
 		if(Globals.instanace.TournamentComplete==0){
 			print("Tournamen Complete b4 = "+Globals.instanace.TournamentComplete);
-			 Globals.instanace.TournamentComplete = TournamentLevelReader.LoadTornamentLevel().TournamentComplete;
+			 Globals.instanace.TournamentComplete = TournamentLevelReader.LoadTournamentLevel().TournamentComplete;
 			print("Tournamen Complete after = "+Globals.instanace.TournamentComplete);
 		}
 		if (Globals.instanace.TournamentMode) {

@@ -234,7 +234,7 @@ public class Player2Movement : MonoBehaviour
         if (Input.GetKeyDown (KeyCode.UpArrow) || moveCount > 0) { 
 
 			if (Globals.instanace.BuildMode == "WEBGL") moveCount = 1;
-            for (int limmover = 0; limmover < Mathf.Abs(moveCount); limmover++)
+            for (int i = 0; i < Mathf.Abs(moveCount); i++)
             {
                 if (transform.position.y < y_start + (y_chg * 3))
                 {
@@ -248,7 +248,7 @@ public class Player2Movement : MonoBehaviour
 
 		if (Input.GetKeyDown (KeyCode.DownArrow) || moveCount < 0) {
 			if (Globals.instanace.BuildMode == "WEBGL") moveCount = 1;
-            for (int movecount = 0; movecount < Mathf.Abs(moveCount); movecount++)
+            for (int i = 0; i < Mathf.Abs(moveCount); i++)
             {
                 if (transform.position.y > 0)
                 {

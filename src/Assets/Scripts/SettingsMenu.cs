@@ -486,14 +486,14 @@ public class SettingsMenu : MonoBehaviour
         Color SelectedObject = new Color32(23, 246, 11, 255);
 
         Color DeselectedObject = Color.white;
-        Color DeselectedObject2 = Color.green;
-        Color DeselectedObject3 = Color.white;
-        Color DeselectedObject4 = Color.green;
-        Color DeselectedObject7 = Color.white;
+        Color SelectedNumber = Color.green;
+        Color DeselectedButton = Color.white;
+        Color SelectedLockableNumber = Color.green;
+        Color DeselectedLockable = Color.white;
         if (Globals.instanace.LockedGame == true)
         {
-            DeselectedObject4 = Color.grey;
-            DeselectedObject7 = Color.grey;
+            SelectedLockableNumber = Color.grey;
+            DeselectedLockable = Color.grey;
         }
 
         ColorBlock num1 = ButtonNum1.colors;
@@ -509,132 +509,132 @@ public class SettingsMenu : MonoBehaviour
 
         if (BoolNum1 == true)
             {
-            num1.normalColor = DeselectedObject2;
-            num1.highlightedColor = DeselectedObject2;
-            num1.pressedColor = DeselectedObject2;
+            num1.normalColor = SelectedNumber;
+            num1.highlightedColor = SelectedNumber;
+            num1.pressedColor = SelectedNumber;
             }
             else
             {
-            num1.normalColor = DeselectedObject3;
-            num1.highlightedColor = DeselectedObject3;
-            num1.pressedColor = DeselectedObject3;
+            num1.normalColor = DeselectedButton;
+            num1.highlightedColor = DeselectedButton;
+            num1.pressedColor = DeselectedButton;
         }
 
         if (BoolNum2 == true)
         {
-            num2.normalColor = DeselectedObject2;
-            num2.highlightedColor = DeselectedObject2;
-            num2.pressedColor = DeselectedObject2;
+            num2.normalColor = SelectedNumber;
+            num2.highlightedColor = SelectedNumber;
+            num2.pressedColor = SelectedNumber;
         }
         else
         {
-            num2.normalColor = DeselectedObject3;
-            num2.highlightedColor = DeselectedObject3;
-            num2.pressedColor = DeselectedObject3;
+            num2.normalColor = DeselectedButton;
+            num2.highlightedColor = DeselectedButton;
+            num2.pressedColor = DeselectedButton;
         }
 
         if (BoolNum3 == true)
         {
-            num3.normalColor = DeselectedObject2;
-            num3.highlightedColor = DeselectedObject2;
-            num3.pressedColor = DeselectedObject2;
+            num3.normalColor = SelectedNumber;
+            num3.highlightedColor = SelectedNumber;
+            num3.pressedColor = SelectedNumber;
         }
         else
         {
-            num3.normalColor = DeselectedObject3;
-            num3.highlightedColor = DeselectedObject3;
-            num3.pressedColor = DeselectedObject3;
+            num3.normalColor = DeselectedButton;
+            num3.highlightedColor = DeselectedButton;
+            num3.pressedColor = DeselectedButton;
         }
 
         if (BoolNum4 == true)
         {
-            num4.normalColor = DeselectedObject2;
-            num4.highlightedColor = DeselectedObject2;
-            num4.pressedColor = DeselectedObject2;
+            num4.normalColor = SelectedNumber;
+            num4.highlightedColor = SelectedNumber;
+            num4.pressedColor = SelectedNumber;
         }
         else
         {
-            num4.normalColor = DeselectedObject3;
-            num4.highlightedColor = DeselectedObject3;
-            num4.pressedColor = DeselectedObject3;
+            num4.normalColor = DeselectedButton;
+            num4.highlightedColor = DeselectedButton;
+            num4.pressedColor = DeselectedButton;
         }
 
         if (BoolNum5 == true)
         {
-            num5.normalColor = DeselectedObject2;
-            num5.highlightedColor = DeselectedObject2;
-            num5.pressedColor = DeselectedObject2;
+            num5.normalColor = SelectedNumber;
+            num5.highlightedColor = SelectedNumber;
+            num5.pressedColor = SelectedNumber;
         }
         else
         {
-            num5.normalColor = DeselectedObject3;
-            num5.highlightedColor = DeselectedObject3;
-            num5.pressedColor = DeselectedObject3;
+            num5.normalColor = DeselectedButton;
+            num5.highlightedColor = DeselectedButton;
+            num5.pressedColor = DeselectedButton;
         }
 
         if (BoolNum6 == true)
         {
-            num6.normalColor = DeselectedObject4;
-            num6.highlightedColor = DeselectedObject4;
-            num6.pressedColor = DeselectedObject4;
+            num6.normalColor = SelectedLockableNumber;
+            num6.highlightedColor = SelectedLockableNumber;
+            num6.pressedColor = SelectedLockableNumber;
         }
         else
         {
-            num6.normalColor = DeselectedObject7;
-            num6.highlightedColor = DeselectedObject7;
-            num6.pressedColor = DeselectedObject7;
+            num6.normalColor = DeselectedLockable;
+            num6.highlightedColor = DeselectedLockable;
+            num6.pressedColor = DeselectedLockable;
         }
 
         if (BoolNum7 == true)
         {
-            num7.normalColor = DeselectedObject4;
-            num7.highlightedColor = DeselectedObject4;
-            num7.pressedColor = DeselectedObject4;
+            num7.normalColor = SelectedLockableNumber;
+            num7.highlightedColor = SelectedLockableNumber;
+            num7.pressedColor = SelectedLockableNumber;
         }
         else
         {
-            num7.normalColor = DeselectedObject7;
-            num7.highlightedColor = DeselectedObject7;
-            num7.pressedColor = DeselectedObject7;
+            num7.normalColor = DeselectedLockable;
+            num7.highlightedColor = DeselectedLockable;
+            num7.pressedColor = DeselectedLockable;
         }
 
         if (BoolNum8 == true)
         {
-            num8.normalColor = DeselectedObject4;
-            num8.highlightedColor = DeselectedObject4;
-            num8.pressedColor = DeselectedObject4;
+            num8.normalColor = SelectedLockableNumber;
+            num8.highlightedColor = SelectedLockableNumber;
+            num8.pressedColor = SelectedLockableNumber;
         }
         else
         {
-            num8.normalColor = DeselectedObject7;
-            num8.highlightedColor = DeselectedObject7;
-            num8.pressedColor = DeselectedObject7;
+            num8.normalColor = DeselectedLockable;
+            num8.highlightedColor = DeselectedLockable;
+            num8.pressedColor = DeselectedLockable;
         }
 
         if (BoolNum9 == true)
         {
-            num9.normalColor = DeselectedObject4;
-            num9.highlightedColor = DeselectedObject4;
-            num9.pressedColor = DeselectedObject4;
+            num9.normalColor = SelectedLockableNumber;
+            num9.highlightedColor = SelectedLockableNumber;
+            num9.pressedColor = SelectedLockableNumber;
         }
         else
         {
-            num9.normalColor = DeselectedObject7;
-            num9.highlightedColor = DeselectedObject7;
-            num9.pressedColor = DeselectedObject7;
+            num9.normalColor = DeselectedLockable;
+            num9.highlightedColor = DeselectedLockable;
+            num9.pressedColor = DeselectedLockable;
         }
 
         if (BoolNum10 == true)
         {
-            num10.normalColor = DeselectedObject4;
-            num10.highlightedColor = DeselectedObject4;
-            num10.pressedColor = DeselectedObject4;
+            num10.normalColor = SelectedLockableNumber;
+            num10.highlightedColor = SelectedLockableNumber;
+            num10.pressedColor = SelectedLockableNumber;
         }
         else
         {
-            num10.normalColor = DeselectedObject7;
-            num10.highlightedColor = DeselectedObject7;
-            num10.pressedColor = DeselectedObject7;
+            num10.normalColor = DeselectedLockable;
+            num10.highlightedColor = DeselectedLockable;
+            num10.pressedColor = DeselectedLockable;
         }
 
         ButtonNum1.colors = num1;
@@ -658,46 +658,46 @@ public class SettingsMenu : MonoBehaviour
             play1.normalColor = SelectedObject;
             play1.highlightedColor = SelectedObject;
             play1.pressedColor = SelectedObject;
-            play2.normalColor = DeselectedObject7;
-            play2.highlightedColor = DeselectedObject7;
-            play2.pressedColor = DeselectedObject7;
-            play2l.normalColor = DeselectedObject7;
-            play2l.highlightedColor = DeselectedObject7;
-            play2l.pressedColor = DeselectedObject7;
-            play3.normalColor = DeselectedObject7;
-            play3.highlightedColor = DeselectedObject7;
-            play3.pressedColor = DeselectedObject7;
+            play2.normalColor = DeselectedLockable;
+            play2.highlightedColor = DeselectedLockable;
+            play2.pressedColor = DeselectedLockable;
+            play2l.normalColor = DeselectedLockable;
+            play2l.highlightedColor = DeselectedLockable;
+            play2l.pressedColor = DeselectedLockable;
+            play3.normalColor = DeselectedLockable;
+            play3.highlightedColor = DeselectedLockable;
+            play3.pressedColor = DeselectedLockable;
             GamePlayOption1Header.color = SelectedObject;
-            GamePlayOption2Header.color = DeselectedObject7;
-            GamePlayOption2LHeader.color = DeselectedObject7;
-            GamePlayOption3Header.color = DeselectedObject7;
+            GamePlayOption2Header.color = DeselectedLockable;
+            GamePlayOption2LHeader.color = DeselectedLockable;
+            GamePlayOption3Header.color = DeselectedLockable;
             GamePlayOption1Text.color = SelectedObject;
-            GamePlayOption2Text.color = DeselectedObject7;
-            GamePlayOption2LText.color = DeselectedObject7;
-            GamePlayOption3Text.color = DeselectedObject7;
+            GamePlayOption2Text.color = DeselectedLockable;
+            GamePlayOption2LText.color = DeselectedLockable;
+            GamePlayOption3Text.color = DeselectedLockable;
         }
         else if (BoolGamePlay1 == true)
         {
             play1.normalColor = SelectedObject;
             play1.highlightedColor = SelectedObject;
             play1.pressedColor = SelectedObject;
-            play2.normalColor = DeselectedObject3;
-            play2.highlightedColor = DeselectedObject3;
-            play2.pressedColor = DeselectedObject3;
-            play2l.normalColor = DeselectedObject3;
-            play2l.highlightedColor = DeselectedObject3;
-            play2l.pressedColor = DeselectedObject3;
-            play3.normalColor = DeselectedObject3;
-            play3.highlightedColor = DeselectedObject3;
-            play3.pressedColor = DeselectedObject3;
+            play2.normalColor = DeselectedButton;
+            play2.highlightedColor = DeselectedButton;
+            play2.pressedColor = DeselectedButton;
+            play2l.normalColor = DeselectedButton;
+            play2l.highlightedColor = DeselectedButton;
+            play2l.pressedColor = DeselectedButton;
+            play3.normalColor = DeselectedButton;
+            play3.highlightedColor = DeselectedButton;
+            play3.pressedColor = DeselectedButton;
             GamePlayOption1Header.color = SelectedObject;
             GamePlayOption2Header.color = DeselectedObject;
             GamePlayOption2LHeader.color = DeselectedObject;
             GamePlayOption3Header.color = DeselectedObject;
             GamePlayOption1Text.color = SelectedObject;
-            GamePlayOption2Text.color = DeselectedObject7;
-            GamePlayOption2LText.color = DeselectedObject7;
-            GamePlayOption3Text.color = DeselectedObject7;
+            GamePlayOption2Text.color = DeselectedLockable;
+            GamePlayOption2LText.color = DeselectedLockable;
+            GamePlayOption3Text.color = DeselectedLockable;
         }
         else if (BoolGamePlay2 == true)
         {
@@ -707,43 +707,43 @@ public class SettingsMenu : MonoBehaviour
             play2l.normalColor = SelectedObject;
             play2l.highlightedColor = SelectedObject;
             play2l.pressedColor = SelectedObject;
-            play1.normalColor = DeselectedObject3;
-            play1.highlightedColor = DeselectedObject3;
-            play1.pressedColor = DeselectedObject3;
-            play3.normalColor = DeselectedObject3;
-            play3.highlightedColor = DeselectedObject3;
-            play3.pressedColor = DeselectedObject3;
+            play1.normalColor = DeselectedButton;
+            play1.highlightedColor = DeselectedButton;
+            play1.pressedColor = DeselectedButton;
+            play3.normalColor = DeselectedButton;
+            play3.highlightedColor = DeselectedButton;
+            play3.pressedColor = DeselectedButton;
             GamePlayOption2Header.color = SelectedObject;
             GamePlayOption2LHeader.color = SelectedObject;
             GamePlayOption1Header.color = DeselectedObject;
             GamePlayOption3Header.color = DeselectedObject;
             GamePlayOption2Text.color = SelectedObject;
             GamePlayOption2LText.color = SelectedObject;
-            GamePlayOption1Text.color = DeselectedObject7;
-            GamePlayOption3Text.color = DeselectedObject7;
+            GamePlayOption1Text.color = DeselectedLockable;
+            GamePlayOption3Text.color = DeselectedLockable;
         }
         else
         {
             play3.normalColor = SelectedObject;
             play3.highlightedColor = SelectedObject;
             play3.pressedColor = SelectedObject;
-            play2.normalColor = DeselectedObject3;
-            play2.highlightedColor = DeselectedObject3;
-            play2.pressedColor = DeselectedObject3;
-            play2l.normalColor = DeselectedObject3;
-            play2l.highlightedColor = DeselectedObject3;
-            play2l.pressedColor = DeselectedObject3;
-            play1.normalColor = DeselectedObject3;
-            play1.highlightedColor = DeselectedObject3;
-            play1.pressedColor = DeselectedObject3;
+            play2.normalColor = DeselectedButton;
+            play2.highlightedColor = DeselectedButton;
+            play2.pressedColor = DeselectedButton;
+            play2l.normalColor = DeselectedButton;
+            play2l.highlightedColor = DeselectedButton;
+            play2l.pressedColor = DeselectedButton;
+            play1.normalColor = DeselectedButton;
+            play1.highlightedColor = DeselectedButton;
+            play1.pressedColor = DeselectedButton;
             GamePlayOption3Header.color = SelectedObject;
             GamePlayOption1Header.color = DeselectedObject;
             GamePlayOption2Header.color = DeselectedObject;
             GamePlayOption2LHeader.color = DeselectedObject;
             GamePlayOption3Text.color = SelectedObject;
-            GamePlayOption1Text.color = DeselectedObject7;
-            GamePlayOption2Text.color = DeselectedObject7;
-            GamePlayOption2LText.color = DeselectedObject7;
+            GamePlayOption1Text.color = DeselectedLockable;
+            GamePlayOption2Text.color = DeselectedLockable;
+            GamePlayOption2LText.color = DeselectedLockable;
         }
 
         GamePlayOption1.colors = play1;

@@ -59,10 +59,10 @@ public class TournamentIntro : MonoBehaviour {
     int i;
 
     void Start () {
-        Globals.instanace.TournamentLevel = TournamentLevelReader.LoadTornamentLevel().TournamentLevel;
-        Globals.instanace.TournamentRound = TournamentLevelReader.LoadTornamentLevel().TournamentRound;
-        Globals.instanace.TournamentLevelMax = TournamentLevelReader.LoadTornamentLevel().TournamentLevelMax;
-        Globals.instanace.TournamentRoundMax = TournamentLevelReader.LoadTornamentLevel().TournamentRoundMax;
+        Globals.instanace.TournamentLevel = TournamentLevelReader.LoadTournamentLevel().TournamentLevel;
+        Globals.instanace.TournamentRound = TournamentLevelReader.LoadTournamentLevel().TournamentRound;
+        Globals.instanace.TournamentLevelMax = TournamentLevelReader.LoadTournamentLevel().TournamentLevelMax;
+        Globals.instanace.TournamentRoundMax = TournamentLevelReader.LoadTournamentLevel().TournamentRoundMax;
     }
 	
 	void Update () {

@@ -11,7 +11,7 @@ public static class TournamentLevelReader {
 		File.WriteAllText (path, JsonUtility.ToJson (data));
 	}
 
-	public static PlayerData LoadTornamentLevel() {
+	public static PlayerData LoadTournamentLevel() {
 		string path = Application.persistentDataPath + "/MA_data.lvl"; 
 		if (File.Exists(path)) {
 			try {

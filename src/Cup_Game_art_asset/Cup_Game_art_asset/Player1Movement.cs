@@ -221,7 +221,7 @@ void Update()
 
 		float move = 0;
 		int fire = 0;
-		int fireWEBGL = 0;
+		int fireComputer = 0;
 
 		int pos = 0;
 		int touch = 0;
@@ -340,7 +340,7 @@ void Update()
 			}
 			else if (number > 95)
 			{
-				fireWEBGL = 1;
+				fireComputer = 1;
 			}
         }
 
@@ -381,14 +381,14 @@ void Update()
 			}
 		}
 
-		if ((Input.GetKeyDown(KeyCode.Space) && Globals.instanace.OnePlayerGame == false) || fire == 1 || fireWEBGL == 1)
+		if ((Input.GetKeyDown(KeyCode.Space) && Globals.instanace.OnePlayerGame == false) || fire == 1 || fireComputer == 1)
 		{
 			if (Globals.instanace.Player1Freeze == 0)
 			{
-				bool anyStartCup = GameObject.FindGameObjectsWithTag("Bullet1Tag").Length >= 1;
+				bool bulletInFlight = GameObject.FindGameObjectsWithTag("Bullet1Tag").Length >= 1;
 
 
-				if ( !anyStartCup )
+				if ( !bulletInFlight )
 				{
 					Instantiate(Bullet1Prefab, transform.position, transform.rotation);
 
@@ -402,7 +402,7 @@ void Update()
 			}
 		}
 
-		if ( ( Input.GetKeyDown(KeyCode.Space) && Globals.instanace.OnePlayerGame == false) || fire == 1 || fireWEBGL == 1)
+		if ( ( Input.GetKeyDown(KeyCode.Space) && Globals.instanace.OnePlayerGame == false) || fire == 1 || fireComputer == 1)
 		{
 			if (Globals.instanace.Player1Freeze == 1)
 			{
