@@ -1026,7 +1026,7 @@ public class SettingsMenu : MonoBehaviour
             if (isSpeedUpAll)
             {
                 Globals.instanace.SpeedUpGameFromStart = true;
-                Globals.instanace.RandomNumWait = 1.0f;
+                Globals.instanace.RandomNumWait = Globals.instanace.dropSpeedFast;
             }
             else
             {
