@@ -87,13 +87,9 @@ public class RestartGame : MonoBehaviour {
 		Globals.instanace.WhichMenuPage =2;
 		if (Globals.instanace.TournamentMode) {
 			postTournamentReset ();
-			Globals.instanace.TournamentMode=false;
 			Globals.instanace.AmmoAppear=true;
 			Globals.instanace.timedGameLeft = 120;
 			Globals.instanace.timedGameLeftVal = 120;
-			Globals.instanace.P1BulletSpeed = Globals.instanace.P1BulletSpeed_tmp;
-			Globals.instanace.GameTransform = Globals.instanace.GameTransform_tmp;
-			Globals.instanace.GameTransformMix = Globals.instanace.GameTransformMix_tmp;
 	
 		}
 		if (SceneManager.GetActiveScene().name!="Game_Over_Restart") {
